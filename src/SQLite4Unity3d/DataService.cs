@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using System.IO;
 using SQLite4Unity3d;
+using SQLite;
 #if !UNITY_EDITOR
 using System;
 #endif
