@@ -84,8 +84,8 @@ public class sphereScript : MonoBehaviour
 	{
 		if(other.gameObject.CompareTag("JiaLi")){
 			//碰撞到
-			float i =other.gameObject.transform.eulerAngles.y;
-			// Exact float comparison means only walls at exactly 0, 90, 180 or 270 degrees push
+			float i =Mathf.Round(other.gameObject.transform.eulerAngles.y)%360;
+			// The angle is rounded to whole degrees, so walls at 0, 90, 180 or 270 degrees push
 			// with 50 against their facing. Other angles push nothing.
 			if(i == 0){
 				rigidbody1.AddForce(new Vector3(0, 0, -50)); 
@@ -138,7 +138,7 @@ public class sphereScript : MonoBehaviour
         UIJieMian.SetActive(true);
 	    DataService ds = new DataService("GuanQiaXingXiSQL.db"); 
         // Saves timeSpend as text and sets this level's Age to 2. The next level is unlocked only
-        // when ID is below 6. Nothing is saved when UIJieMian is null.
+        // when ID is below 6 and it is still locked. Nothing is saved when UIJieMian is null.
         ds.Update (ID,timeSpend.ToString());
 	   }
     }

@@ -216,6 +216,11 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public static float Round(float f)
+		{
+			return (float)Math.Round(f);
+		}
+
 		public static float Sin(float f)
 		{
 			return (float)Math.Sin(f);

@@ -231,6 +231,11 @@ public class LevelTests : GameTest
 		Scenes.Play(0.02f);
 		Assert.True(Ball.x < 0);
 		Assert.Equal(0, Ball.z);
+		// A wall at 0 whose angle reads back a hair under 360 pushes toward minus z.
+		wall.transform.eulerAngles = new Vector3(0, 359.99997f, 0);
+		Scenes.ball.SendMessage("OnCollisionStay", new Collision(wall));
+		Scenes.Play(0.02f);
+		Assert.True(Ball.z < 0);
 	}
 
 	[Fact]
@@ -252,6 +257,12 @@ public class LevelTests : GameTest
 		GuanqianPerson[] rows = Db.GetQuanShuJu().ToArray();
 		Assert.Equal(new[] { 2, 1, 0 }, rows.Take(3).Select(p => p.Age));
 		Assert.InRange(float.Parse(rows[0].ShiJian), 2.95f, 3.05f);
+		// Replaying level 1 after level 2 is finished keeps level 2's record.
+		Db.Update(2, "7");
+		StartLevel();
+		PickCoins();
+		Assert.Equal(new[] { 2, 2, 1 }, Db.GetQuanShuJu().Take(3).Select(p => p.Age));
+		Assert.Equal("7", Db.GetQuanShuJu().ElementAt(1).ShiJian);
 	}
 
 	[Fact]

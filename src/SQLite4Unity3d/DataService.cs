@@ -168,7 +168,7 @@ public class DataService  {
 		Debug.Log(" DeFen = " +ShiJian+" id = "+id);
 		_connection.Update(new GuanqianPerson()
      {Id=id,ShiJian=ShiJian,Age=2});
-	 if(id<6){
+	 if(id<6 && _connection.Find<GuanqianPerson>(id+1).Age==0){
          _connection.Update(new GuanqianPerson()
          {Id=id+1,ShiJian=string.Empty,Age=1});
 	 }
