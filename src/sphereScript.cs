@@ -8,7 +8,7 @@ public class sphereScript : MonoBehaviour
 	//加速倍速
 	public float beishu;
 	//已收集的个数
-	private float UI =0;
+	private float shiQuGeShu =0;
 	//总个数
 	public float zongGeShu;
 
@@ -37,7 +37,7 @@ public class sphereScript : MonoBehaviour
 	void Awake()
     {
 		if(text1!=null && image1!=null){
-		text1.text="拾取个数:"+UI.ToString();
+		text1.text="拾取个数:"+shiQuGeShu.ToString();
 		image1.fillAmount=0;	
 		}
 		
@@ -84,19 +84,19 @@ public class sphereScript : MonoBehaviour
 	{
 		if(other.gameObject.CompareTag("JiaLi")){
 			//碰撞到
-			float i =Mathf.Round(other.gameObject.transform.eulerAngles.y)%360;
+			float jiaoDu =Mathf.Round(other.gameObject.transform.eulerAngles.y)%360;
 			// The angle is rounded to whole degrees, so walls at 0, 90, 180 or 270 degrees push
 			// with 50 against their facing. Other angles push nothing.
-			if(i == 0){
+			if(jiaoDu == 0){
 				rigidbody1.AddForce(new Vector3(0, 0, -50)); 
 				
-			}else if(i == 90){
+			}else if(jiaoDu == 90){
 				rigidbody1.AddForce(new Vector3(-50, 0, 0)); 
 				
-			}else if(i == 180){
+			}else if(jiaoDu == 180){
 				rigidbody1.AddForce(new Vector3(0, 0, 50)); 
 				
-			}else if(i == 270){
+			}else if(jiaoDu == 270){
 				rigidbody1.AddForce(new Vector3(50, 0, 0)); 
 				
 			}
@@ -112,13 +112,13 @@ public class sphereScript : MonoBehaviour
             //销毁这个金币  
             Destroy(other.gameObject);
 			//拾取到的个数做加法
-            UI++;  
+            shiQuGeShu++;  
 			 if(text1!=null && image1!=null){
-             text1.text="拾取个数:"+UI.ToString();
+             text1.text="拾取个数:"+shiQuGeShu.ToString();
             // For example, 3 of 12 coins gives 0.25. zongGeShu must be positive.
-            image1.fillAmount=UI/zongGeShu;
+            image1.fillAmount=shiQuGeShu/zongGeShu;
 		    }
-            if(UI>= zongGeShu)
+            if(shiQuGeShu>= zongGeShu)
 			{
 				JieShu();
 			}
