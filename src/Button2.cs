@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 public class Button2 : MonoBehaviour
 {
-    int i;
+    int guanQia;
     void Start()
     {
     }
@@ -11,14 +11,14 @@ public class Button2 : MonoBehaviour
     }
     public void OnStartGame()
     {
-        SceneManager.LoadScene("GuanQia" + i);
+        SceneManager.LoadScene("GuanQia" + guanQia);
     }
     /// <summary>
-    /// Receives diJiGe+1 from GuanqiaXuanZhe_main. Until then i is 0 and loads GuanQia0.
+    /// Receives diJiGe+1 from GuanqiaXuanZhe_main. Until then guanQia is 0 and loads GuanQia0.
     /// </summary>
-    void GuanqiaXuanZhe(int i)
+    void GuanqiaXuanZhe(int guanQia)
     {
-        this.i = i;
+        this.guanQia = guanQia;
     }
 	
 }
