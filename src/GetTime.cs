@@ -63,8 +63,8 @@ public class GetTime : MonoBehaviour
 		// Obstacles move from this shared clock, so a rewind moves them back too.
 		Sphere.SendMessage("TimeSpend",timeSpend);
 		if(obj!=null){
-			foreach(GameObject i in obj){
-				i.SendMessage("TimeSpend",timeSpend);
+			foreach(GameObject item in obj){
+				item.SendMessage("TimeSpend",timeSpend);
 			}
 		}
 		// Records a snapshot every 2 s of game time. Because time_Fuhuo starts at 0, the first
@@ -102,8 +102,7 @@ public class GetTime : MonoBehaviour
 		}
 			UIJieMian.SetActive(false);
 			GameObject_kaiShiYouXi.SetActive(true);
-			GameObject GameObject_WangJiaTouXiangKaung= GameObject_kaiShiYouXi.transform.Find("Text").gameObject; 
-			GameObject_WangJiaTouXiangKaung.GetComponent<Text>().text = "3";
+			GameObject_kaiShiYouXi.transform.Find("Text").GetComponent<Text>().text = "3";
 		
 	}
 	//在UI里面的按钮调用倒计时
@@ -124,17 +123,17 @@ public class GetTime : MonoBehaviour
 		if(i==3){
 			Sphere.GetComponent<Rigidbody>().drag=1;
 			this.timeSpend2=0;
-			text.text = 0.ToString();
+			text.text = "0";
 			GameObject_kaiShiYouXi.SetActive(false);
 			GameObject_kaiShiYouXi.GetComponent<Button>().interactable=true;
 			kaiShiYouXi_bool=false;
 		
 		
 		}else if(i==1){
-			text.text = 2.ToString();
+			text.text = "2";
 		
 		}else if(i==2){
-			text.text = 1.ToString();
+			text.text = "1";
 		}	
 	}
 }

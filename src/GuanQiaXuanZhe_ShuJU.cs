@@ -17,21 +17,17 @@ public class GuanQiaXuanZhe_ShuJU : MonoBehaviour
 	
 		DataService ds = new DataService("GuanQiaXingXiSQL.db"); 
         IEnumerable<GuanqianPerson> q = ds.GetQuanShuJu();
-		foreach( var Person in q)
+		foreach( var guanqianPerson in q)
 		{	
-			arrayList.Add(Person);
+			arrayList.Add(guanqianPerson);
 		}
 		if (obj != null) {
-			int i = 0;
 			foreach (GameObject item in obj) {
-
-				string str = item.name;
 
 				// Names need the row index after five characters, for example a suffix "3" maps to
 				// arrayList[3]. A non-numeric suffix throws, and so does an index past the rows
 				// read.
-				str = str.Substring (5);
-				i = System.Convert.ToInt32 (str);
+				int i = System.Convert.ToInt32 (item.name.Substring (5));
 				item.SendMessage ("GuanQiaXingXiSQL", arrayList[i]);
 
 			}
