@@ -148,7 +148,7 @@ public class MenuTests : GameTest
 		DataService db = Db;
 		db.CreateDB();
 		Assert.Equal(4, db.GetPersons().Count());
-		Assert.Equal("Marco", Assert.Single(db.GetPersonsNamedRoberto()).Name);
+		Assert.Equal("Marco", Assert.Single(db.GetPersonsNamedMarco()).Name);
 		db.CreatePerson();
 		Assert.Equal("Mnemonic", db.GetJohnny().Surname);
 		db.CreateDB(new GuanqianPerson { ShiJian = "", Age = 1 });

@@ -140,7 +140,7 @@ public class DataService  {
     }
 
  
-    public IEnumerable<Person> GetPersonsNamedRoberto(){
+    public IEnumerable<Person> GetPersonsNamedMarco(){
         return _connection.Table<Person>().Where(x => x.Name == "Marco");
     }
 
@@ -200,9 +200,9 @@ public class DataService  {
 	}
 	
 
-       public int TianJIaShuJu(GuanqianPerson array)
+       public int TianJIaShuJu(GuanqianPerson guanqianPerson)
     {
-            return _connection.Update(array);
+            return _connection.Update(guanqianPerson);
     }
 	
   public IEnumerable<GuanqianPerson> GetQuanShuJu()
