@@ -21,7 +21,7 @@ public class GetTime : MonoBehaviour
 	//偏离量
 	private Vector3 zuoBiao;
 	private float timeSpend =0f;
-    private float timeSpend2 =0f;
+    private float timeSpend_DaoJiShi =0f;
 
 	public Text text_timeSpend;
 	//开始游戏倒计时
@@ -43,14 +43,14 @@ public class GetTime : MonoBehaviour
     }
     void Update()
     {
-		// The game clock only advances outside the countdown, which is timed by timeSpend2.
+		// The game clock only advances outside the countdown, which is timed by timeSpend_DaoJiShi.
 		if(!kaiShiYouXi_bool){
 			//记时
 			timeSpend += Time.deltaTime;
 		}
 		if(kaiShiYouXi_bool){
-			timeSpend2 +=Time.deltaTime;
-			kaiShiYouXi1(timeSpend2);
+			timeSpend_DaoJiShi +=Time.deltaTime;
+			kaiShiYouXi_DaoJiShi(timeSpend_DaoJiShi);
 		}
         
     }
@@ -115,14 +115,14 @@ public class GetTime : MonoBehaviour
 		kaiShiYouXi_bool=true;
 	}
 	//和上方与链接记时
-	private void kaiShiYouXi1(float timeSpend2){
+	private void kaiShiYouXi_DaoJiShi(float timeSpend_DaoJiShi){
 		// Truncated seconds drive the display: 1 shows "2", 2 shows "1", 3 ends the countdown.
-		// timeSpend2 is cleared so the next countdown starts from 0.
-		int i = (int)timeSpend2;
+		// timeSpend_DaoJiShi is cleared so the next countdown starts from 0.
+		int i = (int)timeSpend_DaoJiShi;
 		Text text = GameObject_kaiShiYouXi.transform.Find("Text").GetComponent<Text>();
 		if(i==3){
 			Sphere.GetComponent<Rigidbody>().drag=1;
-			this.timeSpend2=0;
+			this.timeSpend_DaoJiShi=0;
 			text.text = "0";
 			GameObject_kaiShiYouXi.SetActive(false);
 			GameObject_kaiShiYouXi.GetComponent<Button>().interactable=true;
