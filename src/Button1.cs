@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class Button1 : MonoBehaviour {
-	private int FuHuoBiaoLian;//广告复活上限计数
+	private int FuHuoCiShu;//广告复活上限计数
 	public GameObject gameObject1;
 	private Text text;
 	private void Awake()
@@ -35,15 +35,15 @@ public class Button1 : MonoBehaviour {
 	}
 	public void OnClickFuHuo()
 	{
-		// An ad is only offered once FuHuoBiaoLian reaches 2; the first two revives (or any revive
+		// An ad is only offered once FuHuoCiShu reaches 2; the first two revives (or any revive
 		// when no ad is ready) are free and bump the count.
-		if (TGSDK.CouldShowAd("YOUR_AD_SCENE_ID")&& FuHuoBiaoLian >=2)
+		if (TGSDK.CouldShowAd("YOUR_AD_SCENE_ID")&& FuHuoCiShu >=2)
 		{
 			TGSDK.ShowAd("YOUR_AD_SCENE_ID");	//显示激励视频广告
 		}
 		else
 		{
-			FuHuoBiaoLian++;
+			FuHuoCiShu++;
 			gameObject1.SendMessage("FuHui");
 		}
 	}
@@ -82,6 +82,6 @@ public class Button1 : MonoBehaviour {
 		gameObject1.SendMessage("FuHui");
 		// Setting the count to 1 after an ad reward means the next revive is free, and the one
 		// after needs an ad again.
-		FuHuoBiaoLian = 1;
+		FuHuoCiShu = 1;
 	}
 }
